@@ -1,0 +1,111 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pause_gameplay : MonoBehaviour {
+    public string menu_state = "Home";
+
+    public Texture2D background;
+    public Texture2D logo;
+
+    public GUISkin menu_skin;
+    public GUIStyle footer_skin = new GUIStyle();
+    public GUIStyle title_skin = new GUIStyle();
+    public GUIStyle info_skin = new GUIStyle();
+
+    public void Update() {
+        if (Input.GetKeyDown(KeyCode.Escape)){
+            if (game.hab_sound == 1){
+                sound_botones.Play();
+            }
+            if (!game.pause){
+                game.pause = true;
+                menu_state = "Home";
+            }
+            else if (game.pause){
+                game.pause = false;
+                menu_state = "";
+            }
+        }
+    }
+
+    public AudioSource sound_botones;
+    public void OnGUI(){
+
+            GUI.skin = menu_skin;
+            #region FONT_SIZE
+            GUI.depth = 0;
+            GUI.skin.button.fontSize = Screen.width / 30;
+            GUI.skin.label.fontSize = Screen.width / 15;
+            footer_skin.fontSize = Screen.width / 55;
+            title_skin.fontSize = Screen.width / 22;
+            info_skin.fontSize = Screen.width / 40;
+            #endregion
+
+            if (game.pause == true)
+            {
+                GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),background, ScaleMode.StretchToFill, true);
+                #region FOOTER MENU
+                GUI.Label(new Rect(Screen.width * 6 / 36, Screen.height * 57 / 60, Screen.width * 24 /36, Screen.height * 2 / 60), "¿Más Juegos? Visita:  <color=white>www.examplestudio.example</color>", footer_skin);
+                #endregion
+
+                if (menu_state == "Home" || menu_state ==""){
+                    #region MAIN MENU
+                    GUI.DrawTexture(new Rect(Screen.width * 16 / 60, Screen.height * 5 / 36, Screen.width * 28 / 60, Screen.height * 8 / 36), logo);
+                    if (GUI.Button(new Rect(Screen.width * 19 / 60, Screen.height * 20 / 36, Screen.width * 22 / 60, Screen.height * 5 / 36), "CREDITOS")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        menu_state = "Creditos";
+                    }
+                    if (GUI.Button(new Rect(Screen.width * 19 / 60, Screen.height * 14 / 36, Screen.width * 22 / 60, Screen.height * 5 / 36), "VOLVER")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        menu_state = "";
+                        game.pause = false;
+                    }
+                    if (GUI.Button(new Rect(Screen.width * 19 / 60, Screen.height * 26 / 36, Screen.width * 22 / 60, Screen.height * 5 / 36), "SALIR")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        menu_state = "Salir";
+                    }
+                    #endregion
+                }
+
+                #region CREDITS
+                if (menu_state=="Creditos"){
+                    info_skin.fontSize = Screen.width / 30;
+                    GUI.DrawTexture(new Rect(Screen.width * 16 / 60, Screen.height * 4 / 36, Screen.width * 28 / 60, Screen.height * 8 / 36), logo);
+                    GUI.Label(new Rect(Screen.width * 16 / 60, Screen.height * 12 / 36, Screen.width * 28 / 60, Screen.height * 14 / 36), "Game Designer:\n<color=white>Lucas Ferrer Soto</color>", info_skin);
+
+                    if (GUI.Button(new Rect(Screen.width * 19 / 60, Screen.height * 27 / 36, Screen.width * 22 / 60, Screen.height * 5 / 36), "Volver")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        menu_state = "Home";
+                    }
+                }
+                #endregion
+
+                #region EXIT
+                if (menu_state=="Salir"){
+                    GUI.Label(new Rect(Screen.width * 20 / 60, Screen.height * 8 / 36, Screen.width * 20 / 60, Screen.height * 3 / 36), "Salir", title_skin);
+                    GUI.Label(new Rect(Screen.width * 20 / 60, Screen.height * 11 / 36, Screen.width * 20 / 60, Screen.height * 5 / 36), "¿Deseas cerrar el juego?", info_skin);
+                    if (GUI.Button(new Rect(Screen.width * 24 / 60, Screen.height * 17 / 36, Screen.width * 12 / 60, Screen.height * 5 / 36), "Si")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        Application.Quit();
+                    }
+                    if (GUI.Button(new Rect(Screen.width * 24 / 60, Screen.height * 23 / 36, Screen.width * 12 / 60, Screen.height * 5 / 36), "No")){
+                        if (game.hab_sound == 1){
+                            sound_botones.Play();
+                        }
+                        menu_state = "Home";
+                    }
+                }
+                #endregion
+            }
+    }
+}
