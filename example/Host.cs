@@ -49,6 +49,7 @@ public static class Host
 				Input.touches.Add(new Touch { position = new Vector2(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)) });
 				Frames(w[3]);
 				Input.touches.Clear();
+				Engine.Frame();
 				break;
 			case "wait": Frames(w[1]); break;
 			case "hit": Contact(rest, "OnCollisionEnter"); break;
@@ -78,6 +79,7 @@ public static class Host
 		}
 		Collider collider = other.GetComponent<Collider>() ?? (Collider)other.AddComponent(typeof(Collider));
 		Engine.Send(player, message, new Collision(collider));
+		Engine.Frame();
 		Engine.Frame();
 	}
 

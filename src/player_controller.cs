@@ -311,7 +311,7 @@ public class player_controller : MonoBehaviour
 					velocidad = velocidad_max_r;
 				}
 			}
-			if (!left_press && !right_press && !enganchado && !impacto_stand)
+			if (!left_press && !right_press && !enganchado && !impacto_stand && !Input.GetKey("a") && !Input.GetKey("s"))
 			{
 				direction = string.Empty;
 				Quaternion mikiRotation = elmiki.transform.rotation;
