@@ -447,17 +447,16 @@ public class game_engine : MonoBehaviour {
 		game.global_retrovisores += retrovisores;
 		game.global_arepas += arepas;
 		
-		if (game.map_selected == 1 && game.level_score > game.level_1_score) game.level_1_score = game.level_score;
-		if (game.map_selected == 2 && game.level_score > game.level_2_score) game.level_2_score = game.level_score;
-		if (game.map_selected == 3 && game.level_score > game.level_3_score) game.level_3_score = game.level_score;
-		if (game.map_selected == 4 && game.level_score > game.level_4_score) game.level_4_score = game.level_score;
-		if (game.map_selected == 5 && game.level_score > game.level_5_score) game.level_5_score = game.level_score;
-		
 		//ACTUALIZAR
 		game.save_game();
 	}
 	
 	public virtual void WinCheck () {
+		if (game.map_selected == 1 && game.level_score > game.level_1_score) game.level_1_score = game.level_score;
+		if (game.map_selected == 2 && game.level_score > game.level_2_score) game.level_2_score = game.level_score;
+		if (game.map_selected == 3 && game.level_score > game.level_3_score) game.level_3_score = game.level_score;
+		if (game.map_selected == 4 && game.level_score > game.level_4_score) game.level_4_score = game.level_score;
+		if (game.map_selected == 5 && game.level_score > game.level_5_score) game.level_5_score = game.level_score;
 		if (game.map_2 == 0 && game.partidas >= 2) game.game_state = "Unlock_Map_2";
 		if (game.map_3 == 0 && game.partidas >= 10) game.game_state = "Unlock_Map_3";
 		if (game.map_4 == 0 && game.partidas >= 20) game.game_state = "Unlock_Map_4";
