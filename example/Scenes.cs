@@ -65,7 +65,12 @@ public static class Scenes
 		{
 			Type t = f.FieldType;
 			if (t == typeof(string) && f.GetValue(c) == null) f.SetValue(c, "");
-			else if (t == typeof(GUIStyle)) f.SetValue(c, new GUIStyle { name = f.Name, fontSize = ((GUIStyle)f.GetValue(c) ?? new GUIStyle()).fontSize });
+			else if (t == typeof(GUIStyle))
+			{
+				GUIStyle style = (GUIStyle)f.GetValue(c) ?? new GUIStyle();
+				style.name = f.Name;
+				f.SetValue(c, style);
+			}
 			else if (t == typeof(Camera)) f.SetValue(c, camera);
 			else if (t == typeof(GameObject)) f.SetValue(c, Object(f.Name, c, prefab));
 			else if (typeof(UnityEngine.Object).IsAssignableFrom(t))

@@ -162,7 +162,7 @@ namespace UnityEngine
 				}
 			}
 			GUI.drawn = new List<GUI.Draw>();
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.started).OrderBy(b => b.guiDepth))
+			foreach (MonoBehaviour b in behaviours.OrderBy(b => b.guiDepth))
 			{
 				GUI.depth = 0;
 				Send(b, "OnGUI");
