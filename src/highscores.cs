@@ -1,5 +1,3 @@
-using System.IO;
-using System.Net;
 using UnityEngine;
 using System.Collections;
 
@@ -25,9 +23,11 @@ public class highscores : MonoBehaviour {
 
 	/////////////////////////////////////
 
-	void Start () 
+	IEnumerator Start () 
 	{
-		if(InternetConnection())
+		WWW conexion = InternetConnection();
+		yield return conexion;
+		if(string.IsNullOrEmpty(conexion.error))
 		{
 			StartCoroutine(obtenerScores()); // Obtener Scores
 			main_theme.Play();
@@ -112,7 +112,7 @@ public class highscores : MonoBehaviour {
 			{
 				sound_botones.Play();
 				error_conexion=false;
-				Reintentar();
+				StartCoroutine(Reintentar());
 			}
 		}
 		if(error_sql)
@@ -133,10 +133,12 @@ public class highscores : MonoBehaviour {
 
 	/////////////////////////////////////
 
-	public void Reintentar () 
+	public IEnumerator Reintentar () 
 	{
 		load_bar.transform.position=new Vector3(0,load_bar.transform.position.y,load_bar.transform.position.z);
-		if(InternetConnection())
+		WWW conexion = InternetConnection();
+		yield return conexion;
+		if(string.IsNullOrEmpty(conexion.error))
 			StartCoroutine(obtenerScores()); // Obtener Scores
 		else
 			error_conexion=true;
@@ -242,26 +244,9 @@ public class highscores : MonoBehaviour {
 			loaded_data=true;
 		}
 	}
-	public bool InternetConnection() 
+	public WWW InternetConnection() 
 	{
 		load_bar.transform.position=new Vector3(0,load_bar.transform.position.y,load_bar.transform.position.z);
-		WebClient webClient = null;
-		Stream ok = null;
-		
-		try 
-		{
-			webClient = new WebClient();
-			ok = webClient.OpenRead("http://www.google.com");
-			return true;
-		} 
-		catch 
-		{
-			return false;
-		}
-		finally 
-		{
-			if (webClient != null) webClient.Dispose();
-			if (ok != null) ok.Dispose();
-		}
+		return new WWW("http://www.google.com");
 	}
 }

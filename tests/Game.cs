@@ -98,6 +98,19 @@ public static class Game
 		return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
 	}
 
+	// A proxy that takes every connection and never answers: the game's requests hang.
+	static TcpListener hanging;
+
+	public static string Hanging()
+	{
+		if (hanging == null)
+		{
+			hanging = new TcpListener(IPAddress.Loopback, 0);
+			hanging.Start();
+		}
+		return "http://127.0.0.1:" + ((IPEndPoint)hanging.LocalEndpoint).Port;
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string c in commands) Host.Run(c);

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -131,6 +132,7 @@ namespace UnityEngine
 			if (!coroutine.routine.MoveNext()) return false;
 			coroutine.frame = frameCount;
 			coroutine.resumeAt = time;
+			coroutine.request = coroutine.routine.Current as WWW;
 			if (coroutine.routine.Current is WaitForSeconds wait) coroutine.resumeAt = time + wait.seconds;
 			return true;
 		}
@@ -148,6 +150,9 @@ namespace UnityEngine
 				if (Send(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
 			}
 			foreach (MonoBehaviour b in behaviours) Send(b, "Update");
+			// While a coroutine waits for a web request, the frame takes up to its real time, as in Unity.
+			List<WWW> pending = behaviours.SelectMany(b => b.coroutines).Where(c => c.request != null).Select(c => c.request).ToList();
+			SpinWait.SpinUntil(() => pending.All(r => r.isDone), TimeSpan.FromSeconds(deltaTime));
 			foreach (MonoBehaviour b in behaviours)
 			{
 				foreach (var invoke in b.invokes.ToList())
@@ -158,7 +163,7 @@ namespace UnityEngine
 				}
 				foreach (Coroutine c in b.coroutines.ToList())
 				{
-					if (c.frame < frameCount && c.resumeAt <= time + 1e-6 && !Step(c)) b.coroutines.Remove(c);
+					if (c.frame < frameCount && c.resumeAt <= time + 1e-6 && (c.request == null || c.request.isDone) && !Step(c)) b.coroutines.Remove(c);
 				}
 			}
 			GUI.drawn = new List<GUI.Draw>();

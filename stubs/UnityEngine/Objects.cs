@@ -76,6 +76,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal double resumeAt;
 		internal int frame;
+		internal WWW request;
 	}
 
 	public class MonoBehaviour : Behaviour

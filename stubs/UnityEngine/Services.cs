@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.Json;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -54,28 +55,35 @@ namespace UnityEngine
 		public static void Save() { File.WriteAllText(path, JsonSerializer.Serialize(Values())); }
 	}
 
-	// A real HTTP GET, through the same proxy setting as System.Net.WebClient; done when it is made.
+	// A real HTTP GET, through the same proxy setting as System.Net.WebClient, made in the background as in Unity: a
+	// coroutine that yields it resumes once it has ended.
 	public class WWW
 	{
 		public string error;
 		public string text = "";
+		internal volatile bool isDone;
 
 		public WWW(string url)
 		{
-			try
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			new Thread(() =>
 			{
-				using (HttpClientHandler handler = new HttpClientHandler { Proxy = WebRequest.DefaultWebProxy })
-				using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) })
-				using (HttpResponseMessage response = client.GetAsync(url).Result)
+				try
 				{
-					text = response.Content.ReadAsStringAsync().Result;
-					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
+					using (HttpClientHandler handler = new HttpClientHandler { Proxy = proxy })
+					using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) })
+					using (HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Get, url)))
+					{
+						text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+						if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
+					}
 				}
-			}
-			catch (Exception e)
-			{
-				error = e.GetBaseException().Message;
-			}
+				catch (Exception e)
+				{
+					error = e.GetBaseException().Message;
+				}
+				isDone = true;
+			}) { IsBackground = true }.Start();
 		}
 
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }

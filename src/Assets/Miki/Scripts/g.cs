@@ -7,8 +7,10 @@ public class g : MonoBehaviour {
 	private string evaluate_url = "http://www.examplestudio.example/juegos/MotoTaxiDestroyer/php/android_evaluate.php?score="+game.global_score;
 
 	// Use this for initialization
-	public void Start () {
-		if(InternetConnection()){
+	public IEnumerator Start () {
+		WWW conexion = InternetConnection();
+		yield return conexion;
+		if(string.IsNullOrEmpty(conexion.error)){
 			//Internet disponible
 			StartCoroutine(Evaluate());
 		}
@@ -18,18 +20,11 @@ public class g : MonoBehaviour {
 	}
 	
 	/*
-    This function get the state of Internet conection
-    Esta función consigue el estado de conexión a Internet
+    This function starts the request that gets the state of Internet connection: no error when connected
+    Esta función inicia la solicitud que consigue el estado de conexión a Internet: sin error si hay conexión
 	*/
-	public bool InternetConnection() {
-		try {
-			using (var webClient = new System.Net.WebClient())
-			using (var stream = webClient.OpenRead("http://www.google.com")) {
-				return true;
-			}
-		} catch (System.Exception) {
-			return false;
-		}
+	public WWW InternetConnection() {
+		return new WWW("http://www.google.com");
 	}
 
 	/* Evaluate the score on the server */

@@ -1,5 +1,4 @@
-using System.Net;
-using System.IO;
+using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
@@ -58,7 +57,7 @@ public class main_menu : MonoBehaviour {
 		public GameObject view_moto_2;
 		public GameObject view_moto_3;
 
-		public void Start () {
+		public IEnumerator Start () {
 				game.game_state = "Menu";
 				game.moto_selected = 1;
 				game.map_selected = 1;
@@ -69,7 +68,9 @@ public class main_menu : MonoBehaviour {
 						game.load_game ();
 						menu_state = "Principal";
 				}
-				if (InternetConnection ()) connected_player = true;
+				WWW conexion = InternetConnection ();
+				yield return conexion;
+				if (string.IsNullOrEmpty (conexion.error)) connected_player = true;
 		}
 		public void Update () {
 				if (menu_state == "Principal") {
@@ -396,18 +397,7 @@ public class main_menu : MonoBehaviour {
 				}
 		}
 
-		public bool InternetConnection () {
-			WebClient client = null;
-			Stream reader = null;
-			try {
-					client = new WebClient ();
-					reader = client.OpenRead ("http://www.google.com");
-					return true;
-			} catch (System.Exception) {
-					return false;
-			} finally {
-					if (client != null) client.Dispose ();
-					if (reader != null) reader.Dispose ();
-			}
+		public WWW InternetConnection () {
+			return new WWW ("http://www.google.com");
 		}
 }
