@@ -425,7 +425,10 @@ public class player_controller : MonoBehaviour
 			else
 			{
 				enganchado_action = false;
-				elmiki.animation.Play("andando");
+				if (!bonus_animation)
+				{
+					elmiki.animation.Play("andando");
+				}
 				if (game.hab_sound == 1)
 				{
 					sound_rayones.Stop();

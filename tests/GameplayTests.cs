@@ -88,6 +88,8 @@ public class GameplayTests
 		Assert.True(Game.Drawn("combo_gui"));
 		Assert.Contains(Game.printed, l => l.StartsWith("sound sound_mofa_"));
 		Assert.Contains("sound combo_sound", Game.printed);
+		Game.Do("wait 0.1");
+		Assert.True(new[] { "bonus1", "bonus2" }.Any(Game.Live<player_controller>().elmiki.animation.IsPlaying));
 	}
 
 	[Fact]
