@@ -20,9 +20,14 @@ public static class Host
 		Events();
 	}
 
-	static void Frames(string seconds)
+	static bool Number(string s, out float value)
 	{
-		int n = (int)Math.Round(double.Parse(seconds, CultureInfo.InvariantCulture) / Engine.deltaTime);
+		return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+	}
+
+	static void Frames(float seconds)
+	{
+		int n = (int)Math.Round(seconds / Engine.deltaTime);
 		for (int i = 0; i < n && !Engine.quit; i++) Engine.Frame();
 	}
 
@@ -44,14 +49,14 @@ public static class Host
 				break;
 			case "type": GUI.typed = rest; Engine.Frame(); Engine.Frame(); break;
 			case "key": Input.pressed.Add(KeyCode.Escape); Engine.Frame(); Engine.Frame(); break;
-			case "hold": Input.held.Add(w[1]); Frames(w[2]); Input.held.Clear(); break;
-			case "touch":
-				Input.touches.Add(new Touch { position = new Vector2(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)) });
-				Frames(w[3]);
+			case "hold" when w.Length > 2 && Number(w[2], out float held): Input.held.Add(w[1]); Frames(held); Input.held.Clear(); break;
+			case "touch" when w.Length > 3 && Number(w[1], out float x) && Number(w[2], out float y) && Number(w[3], out float touched):
+				Input.touches.Add(new Touch { position = new Vector2(x, y) });
+				Frames(touched);
 				Input.touches.Clear();
 				Engine.Frame();
 				break;
-			case "wait": Frames(w[1]); break;
+			case "wait" when w.Length > 1 && Number(w[1], out float waited): Frames(waited); break;
 			case "hit": Contact(rest, "OnCollisionEnter"); break;
 			case "leave": Contact(rest, "OnCollisionExit"); break;
 			case "quit": return false;

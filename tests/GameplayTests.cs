@@ -50,6 +50,9 @@ public class GameplayTests
 		Assert.True(Player().transform.position.x < 0);
 		Game.Do("touch 1000 100 1");
 		Assert.True(Player().transform.position.x > 0);
+
+		Assert.True(Host.Run("hold s") && Host.Run("touch 1000 x 1") && Host.Run("wait"));
+		Assert.Equal("Play", game.game_state);
 	}
 
 	[Fact]
