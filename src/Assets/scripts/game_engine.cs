@@ -539,7 +539,7 @@ public class game_engine : MonoBehaviour {
 			if (GUI.Button(new Rect(Screen.width*(30.0f/60),Screen.height*(27.0f/36), (Screen.width*(21.0f/60)), (Screen.height*(5.0f/36))), "VOLVER")){
 				if(game.hab_sound == 1){ sound_botones.Play();}
 				game.game_state = "Loading";
-				consejos = (int)Mathf.Round(Random.Range(1,6));
+				consejos = (int)Mathf.Round(Random.Range(1,7));
 				Application.LoadLevel(0);
 			}
 		}

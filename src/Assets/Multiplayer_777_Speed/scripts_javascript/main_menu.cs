@@ -179,7 +179,7 @@ public class main_menu : MonoBehaviour {
 						}
 						if (GUI.Button (new Rect (Screen.width*8/60, Screen.height*24/36, Screen.width*23/60, Screen.height*5/36), "PUNTAJES") && !game.pause) {
 								if (game.hab_sound == 1) sound_botones.Play ();
-								consejos = (int)Mathf.Round (Random.Range (1, 5));
+								consejos = (int)Mathf.Round (Random.Range (1, 6));
 								menu_state = "Loading";
 								Application.LoadLevel (1);
 						}
