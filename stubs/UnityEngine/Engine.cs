@@ -132,7 +132,6 @@ namespace UnityEngine
 			if (!coroutine.routine.MoveNext()) return false;
 			coroutine.frame = frameCount;
 			coroutine.resumeAt = time;
-			coroutine.request = coroutine.routine.Current as WWW;
 			if (coroutine.routine.Current is WaitForSeconds wait) coroutine.resumeAt = time + wait.seconds;
 			return true;
 		}

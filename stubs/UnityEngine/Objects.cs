@@ -76,7 +76,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal double resumeAt;
 		internal int frame;
-		internal WWW request;
+		internal WWW request { get { return routine.Current as WWW; } }
 	}
 
 	public class MonoBehaviour : Behaviour
