@@ -496,6 +496,10 @@ public class player_controller : MonoBehaviour
 						sound_mofa_6.Play();
 					}
 				}
+				else
+				{
+					elmiki.animation.Play((num <= 3f) ? "bonus1" : "bonus2");
+				}
 			}
 			if (!elmiki.animation.IsPlaying("bonus1") && !elmiki.animation.IsPlaying("bonus2") && !elmiki.animation.IsPlaying("raspando"))
 			{
