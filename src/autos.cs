@@ -6,10 +6,6 @@ public class autos : MonoBehaviour
 {
 	public AudioSource motor_sound;
 
-	public autos()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (game.hab_sound == 1)
@@ -22,32 +18,28 @@ public class autos : MonoBehaviour
 	{
 		if (game.game_state == "Play" && !game.pause)
 		{
-			float z;
-			Vector3 position;
-			float z2;
-			Vector3 position2;
 			if (!player_controller.enganchado)
 			{
-				z = ((Component)this).transform.position.z - game.velocidad_normal * Time.deltaTime;
-				position = ((Component)this).transform.position;
-				float z4 = position.z = z;
-				Vector3 position4 = ((Component)this).transform.position = position;
+				float z = transform.position.z - game.velocidad_normal * Time.deltaTime;
+				Vector3 position = transform.position;
+				position.z = z;
+				transform.position = position;
 			}
 			else
 			{
-				z2 = ((Component)this).transform.position.z - game.velocidad_enganche * Time.deltaTime;
-				position2 = ((Component)this).transform.position;
-				float z6 = position2.z = z2;
-				Vector3 position6 = ((Component)this).transform.position = position2;
+				float z = transform.position.z - game.velocidad_enganche * Time.deltaTime;
+				Vector3 position = transform.position;
+				position.z = z;
+				transform.position = position;
 			}
 		}
-		if (!(((Component)this).transform.position.z > -30f))
+		if (!(transform.position.z > -30f))
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (game.game_state != "Play")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }
