@@ -4,11 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Map_Movement : MonoBehaviour
 {
-	private int velocidad;
-	public Map_Movement()
-	{
-		velocidad = 30;
-	}
+	private int velocidad = 30;
 
 	public virtual void Update()
 	{
@@ -22,14 +18,14 @@ public class Map_Movement : MonoBehaviour
 			{
 				velocidad = 10;
 			}
-			float z = ((Component)this).transform.position.z - (float)velocidad * Time.deltaTime;
-			Vector3 position = ((Component)this).transform.position;
+			float z = transform.position.z - velocidad * Time.deltaTime;
+			Vector3 position = transform.position;
 			position.z = z;
-			((Component)this).transform.position = position;
+			transform.position = position;
 		}
 		if (game.game_state == "Lose" || game.game_state == "Win")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

@@ -5,15 +5,11 @@ using UnityEngine;
 [Serializable]
 public class admob_timer : MonoBehaviour
 {
-	private float Seconds;
-	public admob_timer()
-	{
-		Seconds = 3f;
-	}
+	private float Seconds = 3f;
 
 	public virtual IEnumerator Start()
 	{
 		yield return new WaitForSeconds(Seconds);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }

@@ -5,13 +5,9 @@ using UnityEngine;
 [Serializable]
 public class player_combo : MonoBehaviour
 {
-	private float Seconds;
+	private float Seconds = 2f;
 	public Texture2D combo_gui;
 	public AudioSource combo_sound;
-	public player_combo()
-	{
-		Seconds = 2f;
-	}
 
 	public virtual IEnumerator Start()
 	{
@@ -20,12 +16,12 @@ public class player_combo : MonoBehaviour
 			combo_sound.Play();
 		}
 		yield return new WaitForSeconds(Seconds);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void OnGUI()
 	{
 		GUI.depth = 2;
-		GUI.DrawTexture(new Rect((float)(Screen.width * 2 / 60), (float)(Screen.height * 5 / 36), (float)(Screen.width * 15 / 60), (float)(Screen.height * 7 / 36)), (Texture)combo_gui, ScaleMode.ScaleToFit, true);
+		GUI.DrawTexture(new Rect(Screen.width * 2 / 60, Screen.height * 5 / 36, Screen.width * 15 / 60, Screen.height * 7 / 36), combo_gui, ScaleMode.ScaleToFit, true);
 	}
 }
