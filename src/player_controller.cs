@@ -32,22 +32,16 @@ public class player_controller : MonoBehaviour
 	private int velocidad;
 	[NonSerialized]
 	public static bool alive = true;
-	private int velocidad_max_l;
-	private int velocidad_max_r;
+	private int velocidad_max_l = -15;
+	private int velocidad_max_r = 15;
 	private bool enganchado_action;
 	private bool impacto_left;
 	private bool impacto_right;
 	private bool impacto_stand;
 	[NonSerialized]
 	public static bool enganchado;
-	private string direction;
+	private string direction = string.Empty;
 	private bool bonus_animation;
-	public player_controller()
-	{
-		velocidad_max_l = -15;
-		velocidad_max_r = 15;
-		direction = string.Empty;
-	}
 
 	public virtual void Start()
 	{
@@ -87,8 +81,8 @@ public class player_controller : MonoBehaviour
 				sound_moto_engine_3.Play();
 			}
 		}
-		left_zone = new Rect((float)(Screen.width * 1 / 60), (float)(Screen.height * 1 / 36), (float)(Screen.width * 14 / 60), (float)(Screen.height * 14 / 36));
-		right_zone = new Rect((float)(Screen.width * 45 / 60), (float)(Screen.height * 1 / 36), (float)(Screen.width * 14 / 60), (float)(Screen.height * 14 / 36));
+		left_zone = new Rect(Screen.width * 1 / 60, Screen.height * 1 / 36, Screen.width * 14 / 60, Screen.height * 14 / 36);
+		right_zone = new Rect(Screen.width * 45 / 60, Screen.height * 1 / 36, Screen.width * 14 / 60, Screen.height * 14 / 36);
 		game_camera = Camera.main;
 		direction = string.Empty;
 		impacto_left = false;
@@ -104,17 +98,17 @@ public class player_controller : MonoBehaviour
 			GUI.depth = 2;
 			if (left_press)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width * 1 / 60), (float)(Screen.height * 21 / 36), (float)(Screen.width * 14 / 60), (float)(Screen.height * 14 / 36)), (Texture)left_control, ScaleMode.StretchToFill, true);
+				GUI.DrawTexture(new Rect(Screen.width * 1 / 60, Screen.height * 21 / 36, Screen.width * 14 / 60, Screen.height * 14 / 36), left_control, ScaleMode.StretchToFill, true);
 			}
 			if (right_press)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width * 45 / 60), (float)(Screen.height * 21 / 36), (float)(Screen.width * 14 / 60), (float)(Screen.height * 14 / 36)), (Texture)right_control, ScaleMode.StretchToFill, true);
+				GUI.DrawTexture(new Rect(Screen.width * 45 / 60, Screen.height * 21 / 36, Screen.width * 14 / 60, Screen.height * 14 / 36), right_control, ScaleMode.StretchToFill, true);
 			}
 		}
 		if (enganchado)
 		{
 			GUI.depth = 3;
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), (Texture)enganche_focus, ScaleMode.StretchToFill, true);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), enganche_focus, ScaleMode.StretchToFill, true);
 		}
 	}
 
@@ -122,47 +116,43 @@ public class player_controller : MonoBehaviour
 	{
 		if (alive && !game.pause)
 		{
-			float x;
-			Vector3 position;
-			float x2;
-			Vector3 position2;
-			if (((Component)collision.collider).tag == "leftjoint")
+			if (collision.collider.tag == "leftjoint")
 			{
 				if (direction == "R")
 				{
 					impacto_left = true;
 					enganchado = true;
 					velocidad = 0;
-					x = collision.transform.position.x;
-					position = ((Component)this).transform.position;
-					float x4 = position.x = x;
-					Vector3 position4 = ((Component)this).transform.position = position;
+					float x = collision.transform.position.x;
+					Vector3 position = transform.position;
+					position.x = x;
+					transform.position = position;
 				}
 				if (direction == string.Empty && !impacto_stand)
 				{
 					impacto_stand = true;
-					velocidad = (int)((float)velocidad_max_l * 2f);
+					velocidad = velocidad_max_l * 2;
 				}
 			}
-			if (((Component)collision.collider).tag == "rightjoint")
+			if (collision.collider.tag == "rightjoint")
 			{
 				if (direction == "L")
 				{
 					impacto_right = true;
 					enganchado = true;
 					velocidad = 0;
-					x2 = collision.transform.position.x;
-					position2 = ((Component)this).transform.position;
-					float x6 = position2.x = x2;
-					Vector3 position6 = ((Component)this).transform.position = position2;
+					float x = collision.transform.position.x;
+					Vector3 position = transform.position;
+					position.x = x;
+					transform.position = position;
 				}
 				if (direction == string.Empty && !impacto_stand)
 				{
 					impacto_stand = true;
-					velocidad = (int)((float)velocidad_max_r * 2f);
+					velocidad = velocidad_max_r * 2;
 				}
 			}
-			if (((Component)collision.collider).tag == "retroauto")
+			if (collision.collider.tag == "retroauto")
 			{
 				game.level_score += 100;
 				game_engine.retrovisores++;
@@ -171,18 +161,18 @@ public class player_controller : MonoBehaviour
 				UnityEngine.Object.Instantiate(effect, collision.gameObject.transform.position, Quaternion.identity);
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}
-			if (((Component)collision.collider).tag == "autos" && !enganchado)
+			if (collision.collider.tag == "autos" && !enganchado)
 			{
 				alive = false;
 			}
-			if (((Component)collision.collider).tag == "obstaculos")
+			if (collision.collider.tag == "obstaculos")
 			{
 				alive = false;
 			}
-			if (((Component)collision.collider).tag == "arepas")
+			if (collision.collider.tag == "arepas")
 			{
 				game_engine.arepas++;
-				game.level_score = (int)((float)game.level_score + (100f + Mathf.Round((float)UnityEngine.Random.Range(1, 50))));
+				game.level_score = (int)(game.level_score + (100f + Mathf.Round(UnityEngine.Random.Range(1, 50))));
 				game_engine.game_action = "Comer";
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}
@@ -193,13 +183,13 @@ public class player_controller : MonoBehaviour
 	{
 		if (alive && game.game_state == "Play" && !game.pause)
 		{
-			if (((Component)collision.collider).tag == "leftjoint")
+			if (collision.collider.tag == "leftjoint")
 			{
 				impacto_left = false;
 				impacto_stand = false;
 				enganchado = false;
 			}
-			if (((Component)collision.collider).tag == "rightjoint")
+			if (collision.collider.tag == "rightjoint")
 			{
 				impacto_right = false;
 				impacto_stand = false;
@@ -214,28 +204,28 @@ public class player_controller : MonoBehaviour
 		{
 			if (game.camera_mode == 2)
 			{
-				float x = ((Component)this).transform.position.x;
+				float x = transform.position.x;
 				Vector3 cameraPosition = game_camera.transform.position;
 				cameraPosition.x = x;
 				game_camera.transform.position = cameraPosition;
 			}
-			float x6 = ((Component)this).transform.position.x + (float)velocidad * Time.deltaTime / 5f;
-			Vector3 position = ((Component)this).transform.position;
-			position.x = x6;
-			((Component)this).transform.position = position;
-			if (!(((Component)this).transform.position.x >= -4.5f))
+			float movedX = transform.position.x + velocidad * Time.deltaTime / 5f;
+			Vector3 position = transform.position;
+			position.x = movedX;
+			transform.position = position;
+			if (!(transform.position.x >= -4.5f))
 			{
 				velocidad = 0;
-				position = ((Component)this).transform.position;
+				position = transform.position;
 				position.x = -4.5f;
-				((Component)this).transform.position = position;
+				transform.position = position;
 			}
-			if (!(((Component)this).transform.position.x <= 4.5f))
+			if (!(transform.position.x <= 4.5f))
 			{
 				velocidad = 0;
-				position = ((Component)this).transform.position;
+				position = transform.position;
 				position.x = 4.5f;
-				((Component)this).transform.position = position;
+				transform.position = position;
 			}
 			if (Input.touchCount == 1)
 			{
@@ -255,7 +245,7 @@ public class player_controller : MonoBehaviour
 			}
 			if (Input.GetKey("a") && !Input.GetKey("s") || left_press && !right_press)
 			{
-				if (!(((Component)this).transform.position.x <= -8f) && !impacto_right && !enganchado)
+				if (!(transform.position.x <= -8f) && !impacto_right && !enganchado)
 				{
 					direction = "L";
 					Quaternion mikiRotation = elmiki.transform.rotation;
@@ -284,7 +274,7 @@ public class player_controller : MonoBehaviour
 			}
 			if (Input.GetKey("s") && !Input.GetKey("a") || right_press && !left_press)
 			{
-				if (!(((Component)this).transform.position.x >= 8f) && !impacto_left && !enganchado)
+				if (!(transform.position.x >= 8f) && !impacto_left && !enganchado)
 				{
 					direction = "R";
 					Quaternion mikiRotation = elmiki.transform.rotation;
@@ -457,12 +447,12 @@ public class player_controller : MonoBehaviour
 			}
 			if (game_engine.bonus)
 			{
-				UnityEngine.Object.Instantiate(combo, new Vector3((float)0, (float)0, (float)0), Quaternion.identity);
+				UnityEngine.Object.Instantiate(combo, new Vector3(0, 0, 0), Quaternion.identity);
 				bonus_animation = true;
 				game_engine.bonus = false;
 				game_engine.bonus_timer = 0;
 				game_engine.bonus_retrovisores = 0;
-				float num = Mathf.Round((float)UnityEngine.Random.Range(1, 7));
+				float num = Mathf.Round(UnityEngine.Random.Range(1, 7));
 				if (game.hab_sound == 1)
 				{
 					if (num == 1f)
@@ -510,11 +500,11 @@ public class player_controller : MonoBehaviour
 		if (!alive)
 		{
 			game_engine.game_action = "Lose";
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		if (game.game_state == "Win")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }
