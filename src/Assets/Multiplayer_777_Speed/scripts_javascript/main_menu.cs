@@ -74,63 +74,51 @@ public class main_menu : MonoBehaviour {
 		}
 		public void Update () {
 				if (menu_state == "Principal") {
-						var temp_cam = 0;
 						Vector3 cam_pos = game_camera.transform.position;
-						cam_pos.x = temp_cam;
+						cam_pos.x = 0;
 						game_camera.transform.position = cam_pos;
 				}
 				if (menu_state == "Moto") {
-						var temp_cam_1 = 20;
 						Vector3 cam_pos_1 = game_camera.transform.position;
-						cam_pos_1.x = temp_cam_1;
+						cam_pos_1.x = 20;
 						game_camera.transform.position = cam_pos_1;
 				}
 				if (menu_state == "Mapa") {
-						var temp_cam_2 = 40;
 						Vector3 cam_pos_2 = game_camera.transform.position;
-						cam_pos_2.x = temp_cam_2;
+						cam_pos_2.x = 40;
 						game_camera.transform.position = cam_pos_2;
 				}
 				if (game.moto_selected == 1) {
-						var temp_moto_1 = 1.2f;
 						Vector3 pos_moto_1 = view_moto_1.transform.position;
-						pos_moto_1.y = temp_moto_1;
+						pos_moto_1.y = 1.2f;
 						view_moto_1.transform.position = pos_moto_1;
-						var temp_moto_2 = 100;
 						Vector3 pos_moto_2 = view_moto_2.transform.position;
-						pos_moto_2.y = temp_moto_2;
+						pos_moto_2.y = 100;
 						view_moto_2.transform.position = pos_moto_2;
-						var temp_moto_3 = 100;
 						Vector3 pos_moto_3 = view_moto_3.transform.position;
-						pos_moto_3.y = temp_moto_3;
+						pos_moto_3.y = 100;
 						view_moto_3.transform.position = pos_moto_3;
 				}
 				if (game.moto_selected == 2) {
-						var temp_moto_1_ = 100;
 						Vector3 pos_moto_1_ = view_moto_1.transform.position;
-						pos_moto_1_.y = temp_moto_1_;
+						pos_moto_1_.y = 100;
 						view_moto_1.transform.position = pos_moto_1_;
-						var temp_moto_2_ = 1.2f;
 						Vector3 pos_moto_2_ = view_moto_2.transform.position;
-						pos_moto_2_.y = temp_moto_2_;
+						pos_moto_2_.y = 1.2f;
 						view_moto_2.transform.position = pos_moto_2_;
-						var temp_moto_3_ = 100;
 						Vector3 pos_moto_3_ = view_moto_3.transform.position;
-						pos_moto_3_.y = temp_moto_3_;
+						pos_moto_3_.y = 100;
 						view_moto_3.transform.position = pos_moto_3_;
 				}
 				if (game.moto_selected == 3) {
-						var temp_moto_1__ = 100;
 						Vector3 pos_moto_1__ = view_moto_1.transform.position;
-						pos_moto_1__.y = temp_moto_1__;
+						pos_moto_1__.y = 100;
 						view_moto_1.transform.position = pos_moto_1__;
-						var temp_moto_2__ = 100;
 						Vector3 pos_moto_2__ = view_moto_2.transform.position;
-						pos_moto_2__.y = temp_moto_2__;
+						pos_moto_2__.y = 100;
 						view_moto_2.transform.position = pos_moto_2__;
-						var temp_moto_3__ = 1.2f;
 						Vector3 pos_moto_3__ = view_moto_3.transform.position;
-						pos_moto_3__.y = temp_moto_3__;
+						pos_moto_3__.y = 1.2f;
 						view_moto_3.transform.position = pos_moto_3__;
 				}
 				if (game.hab_music == 1 && !music_played) {
