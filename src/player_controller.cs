@@ -452,35 +452,35 @@ public class player_controller : MonoBehaviour
 				game_engine.bonus = false;
 				game_engine.bonus_timer = 0;
 				game_engine.bonus_retrovisores = 0;
-				float num = Mathf.Round(UnityEngine.Random.Range(1, 7));
+				float mofa = Mathf.Round(UnityEngine.Random.Range(1, 7));
 				if (game.hab_sound == 1)
 				{
-					if (num == 1f)
+					if (mofa == 1f)
 					{
 						elmiki.animation.Play("bonus1");
 						sound_mofa_1.Play();
 					}
-					if (num == 2f)
+					if (mofa == 2f)
 					{
 						elmiki.animation.Play("bonus1");
 						sound_mofa_2.Play();
 					}
-					if (num == 3f)
+					if (mofa == 3f)
 					{
 						elmiki.animation.Play("bonus1");
 						sound_mofa_3.Play();
 					}
-					if (num == 4f)
+					if (mofa == 4f)
 					{
 						elmiki.animation.Play("bonus2");
 						sound_mofa_4.Play();
 					}
-					if (num == 5f)
+					if (mofa == 5f)
 					{
 						elmiki.animation.Play("bonus2");
 						sound_mofa_5.Play();
 					}
-					if (num == 6f)
+					if (mofa == 6f)
 					{
 						elmiki.animation.Play("bonus2");
 						sound_mofa_6.Play();
@@ -488,7 +488,7 @@ public class player_controller : MonoBehaviour
 				}
 				else
 				{
-					elmiki.animation.Play((num <= 3f) ? "bonus1" : "bonus2");
+					elmiki.animation.Play((mofa <= 3f) ? "bonus1" : "bonus2");
 				}
 			}
 			if (!elmiki.animation.IsPlaying("bonus1") && !elmiki.animation.IsPlaying("bonus2") && !elmiki.animation.IsPlaying("raspando"))
