@@ -18,9 +18,8 @@ public class Map_Movement : MonoBehaviour
 			{
 				velocidad = 10;
 			}
-			float z = transform.position.z - velocidad * Time.deltaTime;
 			Vector3 position = transform.position;
-			position.z = z;
+			position.z -= velocidad * Time.deltaTime;
 			transform.position = position;
 		}
 		if (game.game_state == "Lose" || game.game_state == "Win")

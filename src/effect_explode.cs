@@ -15,32 +15,23 @@ public class effect_explode : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = transform.localScale.x + 0.15f;
 		Vector3 localScale = transform.localScale;
-		localScale.x = x;
+		localScale.x += 0.15f;
+		localScale.y += 0.15f;
+		localScale.z += 0.15f;
 		transform.localScale = localScale;
-		float y = transform.localScale.y + 0.15f;
-		Vector3 localScale2 = transform.localScale;
-		localScale2.y = y;
-		transform.localScale = localScale2;
-		float z = transform.localScale.z + 0.15f;
-		Vector3 localScale3 = transform.localScale;
-		localScale3.z = z;
-		transform.localScale = localScale3;
 		if (game.game_state == "Play" && !game.pause)
 		{
 			if (!player_controller.enganchado)
 			{
-				float positionZ = transform.position.z - game.velocidad_normal * Time.deltaTime;
 				Vector3 position = transform.position;
-				position.z = positionZ;
+				position.z -= game.velocidad_normal * Time.deltaTime;
 				transform.position = position;
 			}
 			else
 			{
-				float positionZ = transform.position.z - game.velocidad_enganche * Time.deltaTime;
 				Vector3 position = transform.position;
-				position.z = positionZ;
+				position.z -= game.velocidad_enganche * Time.deltaTime;
 				transform.position = position;
 			}
 		}

@@ -10,16 +10,14 @@ public class obstaculos : MonoBehaviour
 		{
 			if (!player_controller.enganchado)
 			{
-				float z = transform.position.z - game.velocidad_normal * Time.deltaTime;
 				Vector3 position = transform.position;
-				position.z = z;
+				position.z -= game.velocidad_normal * Time.deltaTime;
 				transform.position = position;
 			}
 			else
 			{
-				float z = transform.position.z - game.velocidad_enganche * Time.deltaTime;
 				Vector3 position = transform.position;
-				position.z = z;
+				position.z -= game.velocidad_enganche * Time.deltaTime;
 				transform.position = position;
 			}
 		}

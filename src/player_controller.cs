@@ -123,9 +123,8 @@ public class player_controller : MonoBehaviour
 					impacto_left = true;
 					enganchado = true;
 					velocidad = 0;
-					float x = collision.transform.position.x;
 					Vector3 position = transform.position;
-					position.x = x;
+					position.x = collision.transform.position.x;
 					transform.position = position;
 				}
 				if (direction == string.Empty && !impacto_stand)
@@ -141,9 +140,8 @@ public class player_controller : MonoBehaviour
 					impacto_right = true;
 					enganchado = true;
 					velocidad = 0;
-					float x = collision.transform.position.x;
 					Vector3 position = transform.position;
-					position.x = x;
+					position.x = collision.transform.position.x;
 					transform.position = position;
 				}
 				if (direction == string.Empty && !impacto_stand)
@@ -204,14 +202,12 @@ public class player_controller : MonoBehaviour
 		{
 			if (game.camera_mode == 2)
 			{
-				float x = transform.position.x;
 				Vector3 cameraPosition = game_camera.transform.position;
-				cameraPosition.x = x;
+				cameraPosition.x = transform.position.x;
 				game_camera.transform.position = cameraPosition;
 			}
-			float movedX = transform.position.x + velocidad * Time.deltaTime / 5f;
 			Vector3 position = transform.position;
-			position.x = movedX;
+			position.x += velocidad * Time.deltaTime / 5f;
 			transform.position = position;
 			if (!(transform.position.x >= -4.5f))
 			{
