@@ -79,14 +79,14 @@ public class main_menu : MonoBehaviour {
 						game_camera.transform.position = cam_pos;
 				}
 				if (menu_state == "Moto") {
-						Vector3 cam_pos_1 = game_camera.transform.position;
-						cam_pos_1.x = 20;
-						game_camera.transform.position = cam_pos_1;
+						Vector3 cam_pos = game_camera.transform.position;
+						cam_pos.x = 20;
+						game_camera.transform.position = cam_pos;
 				}
 				if (menu_state == "Mapa") {
-						Vector3 cam_pos_2 = game_camera.transform.position;
-						cam_pos_2.x = 40;
-						game_camera.transform.position = cam_pos_2;
+						Vector3 cam_pos = game_camera.transform.position;
+						cam_pos.x = 40;
+						game_camera.transform.position = cam_pos;
 				}
 				if (game.moto_selected == 1) {
 						Vector3 pos_moto_1 = view_moto_1.transform.position;
@@ -100,26 +100,26 @@ public class main_menu : MonoBehaviour {
 						view_moto_3.transform.position = pos_moto_3;
 				}
 				if (game.moto_selected == 2) {
-						Vector3 pos_moto_1_ = view_moto_1.transform.position;
-						pos_moto_1_.y = 100;
-						view_moto_1.transform.position = pos_moto_1_;
-						Vector3 pos_moto_2_ = view_moto_2.transform.position;
-						pos_moto_2_.y = 1.2f;
-						view_moto_2.transform.position = pos_moto_2_;
-						Vector3 pos_moto_3_ = view_moto_3.transform.position;
-						pos_moto_3_.y = 100;
-						view_moto_3.transform.position = pos_moto_3_;
+						Vector3 pos_moto_1 = view_moto_1.transform.position;
+						pos_moto_1.y = 100;
+						view_moto_1.transform.position = pos_moto_1;
+						Vector3 pos_moto_2 = view_moto_2.transform.position;
+						pos_moto_2.y = 1.2f;
+						view_moto_2.transform.position = pos_moto_2;
+						Vector3 pos_moto_3 = view_moto_3.transform.position;
+						pos_moto_3.y = 100;
+						view_moto_3.transform.position = pos_moto_3;
 				}
 				if (game.moto_selected == 3) {
-						Vector3 pos_moto_1__ = view_moto_1.transform.position;
-						pos_moto_1__.y = 100;
-						view_moto_1.transform.position = pos_moto_1__;
-						Vector3 pos_moto_2__ = view_moto_2.transform.position;
-						pos_moto_2__.y = 100;
-						view_moto_2.transform.position = pos_moto_2__;
-						Vector3 pos_moto_3__ = view_moto_3.transform.position;
-						pos_moto_3__.y = 1.2f;
-						view_moto_3.transform.position = pos_moto_3__;
+						Vector3 pos_moto_1 = view_moto_1.transform.position;
+						pos_moto_1.y = 100;
+						view_moto_1.transform.position = pos_moto_1;
+						Vector3 pos_moto_2 = view_moto_2.transform.position;
+						pos_moto_2.y = 100;
+						view_moto_2.transform.position = pos_moto_2;
+						Vector3 pos_moto_3 = view_moto_3.transform.position;
+						pos_moto_3.y = 1.2f;
+						view_moto_3.transform.position = pos_moto_3;
 				}
 				if (game.hab_music == 1 && !music_played) {
 						menu_theme.Play ();
